@@ -18,6 +18,21 @@ public class SitHealTests
 	}
 
 	[Fact]
+	public void PatchHealsWhileHurtAndSittingOnly()
+	{
+		Player player = new Player { m_health = 10f, m_sitting = true };
+		Frames(player, 5);
+		Assert.Equal(10f + 100f / 600f, player.GetHealth(), 4);
+		player.m_sitting = false;
+		Frames(player, 9);
+		Assert.Equal(10f + 100f / 600f, player.GetHealth(), 4);
+
+		Player full = new Player { m_health = 100f, m_sitting = true };
+		Frames(full, 1);
+		Assert.False(full.GetSEMan().HaveStatusEffect(""));
+	}
+
+	[Fact]
 	public void NearACampfireEachTickHealsMore()
 	{
 		Player player = new Player { m_health = 10f, m_sitting = true };
