@@ -46,7 +46,7 @@ public class SitHealTests
 	[Fact]
 	public void SetupTakesTheTtlForNoDurationAndNoTicksForNoAmount()
 	{
-		Player player = new Player { m_health = 10f, m_sitting = true };
+		Player player = new Player();
 		SE_SitHeal heal = ScriptableObject.CreateInstance<SE_SitHeal>();
 		heal.m_healthOverTimeDuration = 0f;
 		heal.m_ttl = 3f;
