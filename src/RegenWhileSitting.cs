@@ -32,7 +32,7 @@ namespace RegenWhileSitting
 			{
 				// At full health the method returns before the add or remove branch, so an
 				// existing effect is neither added nor removed.
-				if (__instance == null || __instance.GetHealth() >= __instance.GetMaxHealth())
+				if (__instance == null || __instance.GetHealth() >= __instance.GetMaxHealth() || __instance.IsSitting() == __instance.GetSEMan().HaveStatusEffect(""))
 				{
 					return;
 				}
@@ -45,6 +45,7 @@ namespace RegenWhileSitting
 				else
 				{
 					__instance.GetSEMan().RemoveStatusEffect(Heal, false);
+					Object.Destroy(Heal);
 				}
 			}
 		}

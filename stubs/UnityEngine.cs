@@ -4,6 +4,10 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name = "";
+
+		public static void Destroy(Object obj)
+		{
+		}
 	}
 
 	public class MonoBehaviour : Object
