@@ -18,8 +18,7 @@ namespace RegenWhileSitting
 		
 		public void Awake()
 		{
-			Assembly patch = Assembly.GetExecutingAssembly();
-			_harmony.PatchAll(patch);
+			_harmony.PatchAll(Assembly.GetExecutingAssembly());
 		}
 		
 		/// <summary>
